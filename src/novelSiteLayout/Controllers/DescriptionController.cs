@@ -1,0 +1,40 @@
+using novelSiteLayout.Models;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Web;
+using System.Web.Mvc;
+
+namespace novelSiteLayout.Controllers
+{
+    public class DescriptionController : Controller
+    {
+        InterfaceForNovelSite nvlInterface;
+        public DescriptionController(InterfaceForNovelSite o)
+        {
+            nvlInterface = o;
+        }
+
+        public ActionResult descriptnPage(int id)
+        {
+            novel nvl = nvlInterface.getDescription(id);
+            List<user> u = nvlInterface.getComments(id);
+            ViewBag.Comment = u;
+            return View(nvl);
+        }
+
+        public RedirectToRouteResult commenting(int id)
+        {
+            user u = new user();
+            u.name = Request["nameDes"];
+            u.email = Request["emailDes"];
+            u.comment = Request["comentArea"];
+            u.novelId = id;
+            HttpPostedFileBase file = Request.Files[0];
+            u.image = "/images/" + Path.GetFileName(file.FileName);
+            file.SaveAs(Server.MapPath("~/images/" + Path.GetFileName(file.FileName)));
+            nvlInterface.commenting(u);
+            return RedirectToAction("../Home/Index");
+        }
+    }
+}
