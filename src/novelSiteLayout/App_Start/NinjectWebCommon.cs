@@ -6,6 +6,8 @@ using Ninject;
 using Ninject.Web.Common;
 using novelSiteLayout.Models;
 
+[assembly: PreApplicationStartMethod(typeof(novelSiteLayout.App_Start.NinjectWebCommon), "Start")]
+
 namespace novelSiteLayout.App_Start
 {
     public static class NinjectWebCommon 
