@@ -83,7 +83,7 @@ namespace novelSiteLayout.Models
         public bool loginCheck(string email, string password)
         {
             var get = (from x in dbEntity.Admins where x.email == email && x.password == password select x).ToList();
-            if (get.Count() == 0)
+            if (get.Count() != 0)
             {
                 return true;
             }
