@@ -2,6 +2,7 @@ using novelSiteLayout.Models;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 
@@ -30,9 +31,14 @@ namespace novelSiteLayout.Controllers
             u.email = Request["emailDes"];
             u.comment = Request["comentArea"];
             u.novelId = id;
-            HttpPostedFileBase file = Request.Files[0];
-            u.image = "/images/" + Path.GetFileName(file.FileName);
-            file.SaveAs(Server.MapPath("~/images/" + Path.GetFileName(file.FileName)));
+            HttpPostedFileBase file = Request.Files.Count > 0 ? Request.Files[0] : null;
+            string ext = (Path.GetExtension(file?.FileName) ?? "").ToLowerInvariant();
+            if (new[] { ".png", ".jpg", ".jpeg", ".gif" }.Contains(ext))
+            {
+                string name = Guid.NewGuid().ToString("N") + ext;
+                u.image = "/images/" + name;
+                file.SaveAs(Server.MapPath("~/images/" + name));
+            }
             nvlInterface.commenting(u);
             return RedirectToAction("../Home/Index");
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Web;
 namespace novelSiteLayout.Models
 {
@@ -39,7 +40,7 @@ namespace novelSiteLayout.Models
         }
         public void saveAdmin(Admin a)
         {
-
+            a.password = hashPassword(a.password, null);
             dbEntity.Admins.Add(a);
             dbEntity.SaveChanges();
         }
@@ -82,7 +83,7 @@ namespace novelSiteLayout.Models
 
         public bool loginCheck(string email, string password)
         {
-            var get = (from x in dbEntity.Admins where x.email == email && x.password == password select x).ToList();
+            var get = (from x in dbEntity.Admins where x.email == email select x).ToList().Where(x => x.password == hashPassword(password, x.password));
             if (get.Count() != 0)
             {
                 return true;
@@ -90,6 +91,16 @@ namespace novelSiteLayout.Models
             else { return false; }
 
 
+        }
+
+        // Passwords are stored as "salt:hash" (PBKDF2-SHA256, base64); a stored value lends its salt to the password compared with it.
+        private static string hashPassword(string password, string stored)
+        {
+            using (var kdf = stored == null ? new Rfc2898DeriveBytes(password ?? "", 16, 10000, HashAlgorithmName.SHA256)
+                : new Rfc2898DeriveBytes(password ?? "", Convert.FromBase64String(stored.Split(':')[0]), 10000, HashAlgorithmName.SHA256))
+            {
+                return Convert.ToBase64String(kdf.Salt) + ":" + Convert.ToBase64String(kdf.GetBytes(32));
+            }
         }
 
         public List<novel> getAap_Beeti()
