@@ -56,7 +56,7 @@ namespace novelSite.Controllers
 
         public ActionResult socialRomanticNovel()
         {
-            List<novel> nvl = interNovel.getSocialROmanticNovel();
+            List<novel> nvl = interNovel.getSocialRomanticNovel();
             return View(nvl);
         }
 

@@ -63,7 +63,7 @@ namespace novelSiteLayout.Models
             return v;
         }
 
-        public List<novel> getSocialROmanticNovel()
+        public List<novel> getSocialRomanticNovel()
         {
             var v = (from x in dbEntity.novels where x.category == "socialRomanticNovel" select x).ToList();
             return v;

@@ -15,7 +15,7 @@ namespace novelSiteLayout.Models
         bool loginCheck(String email, String password);
         List<novel> getAdventuresNovel();
         List<novel> getHorrorNovels();
-        List<novel> getSocialROmanticNovel();
+        List<novel> getSocialRomanticNovel();
 
         List<novel> getAllNovels();
         novel getDescription(int id);
