@@ -18,14 +18,14 @@ namespace novelSiteLayout.Models
             }
             else if (name != null && authrName == null)
             {
-                var showNovel = (from x in dbEntity.novels where x.novelName == name select x).ToList(); ;
+                var showNovel = (from x in dbEntity.novels where x.novelName == name select x).ToList();
                 return showNovel;
 
 
             }
             else if (name == null && authrName != null)
             {
-                var showNovel = (from x in dbEntity.novels where x.authorName == authrName select x).ToList(); ;
+                var showNovel = (from x in dbEntity.novels where x.authorName == authrName select x).ToList();
                 return showNovel;
 
             }
